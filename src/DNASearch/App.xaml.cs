@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace DNASearch
+{
+    /// <summary>
+    /// Application Class: App
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}
