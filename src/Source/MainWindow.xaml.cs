@@ -31,10 +31,9 @@ namespace DNASearch
             OpenFileDialog openFileDialog = new OpenFileDialog();
             if (openFileDialog.ShowDialog() == true)
             {
-                dnaLines = new List<DNALine>();
-                filePath = openFileDialog.FileName;
+                List<DNALine> lines = new List<DNALine>();
 
-                using (StreamReader reader = new StreamReader(filePath))
+                using (StreamReader reader = new StreamReader(openFileDialog.FileName))
                 {
                     try
                     {
@@ -47,15 +46,17 @@ namespace DNASearch
 
                                 if (sections.Length == 4)
                                 {
-                                    dnaLines.Add(new DNALine(sections[0], sections[1], Convert.ToInt32(sections[2]), sections[3]));
+                                    lines.Add(new DNALine(sections[0], sections[1], Convert.ToInt32(sections[2]), sections[3]));
                                 }
                                 else
                                 {
-                                    dnaLines.Add(new DNALine(sections[0], sections[1], Convert.ToInt32(sections[2]), sections[3], Convert.ToInt32(sections[4]), sections[5]));
+                                    lines.Add(new DNALine(sections[0], sections[1], Convert.ToInt32(sections[2]), sections[3], Convert.ToInt32(sections[4]), sections[5]));
                                 }
                             }
                         }
 
+                        dnaLines = lines; // Only a fully read file replaces the loaded one.
+                        filePath = openFileDialog.FileName;
                         LabelConsole.Content = dnaLines.Count.ToString() + " lines loaded.";
                         reader.Close();
 
