@@ -150,7 +150,9 @@ namespace DNASearch
                     }
                     break;
                 case 2: //Position
-                    lines = dnaLines.Where(t => t.Position == Convert.ToInt32(TxtSearch.Text.Trim(trimChars))).ToList();
+                    int position;
+                    if (int.TryParse(TxtSearch.Text.Trim(trimChars), out position))
+                        lines = dnaLines.Where(t => t.Position == position).ToList();
                     break;
                 case 3: //Genotype
                     if (cbExactMatch.IsChecked == false)
@@ -163,7 +165,9 @@ namespace DNASearch
                     }
                     break;
                 case 4: //Healthy
-                    lines = dnaLines.Where(t => t.Healthy == Convert.ToInt32(TxtSearch.Text.Trim(trimChars))).ToList();
+                    int healthy;
+                    if (int.TryParse(TxtSearch.Text.Trim(trimChars), out healthy))
+                        lines = dnaLines.Where(t => t.Healthy == healthy).ToList();
                     break;
                 case 5: //Information
                     if (cbExactMatch.IsChecked == false)
