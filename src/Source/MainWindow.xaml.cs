@@ -213,7 +213,7 @@ namespace DNASearch
         private void OpenLinkInWebBrowser(object sender, RoutedEventArgs e)
         {
             var hyperlink = e.OriginalSource as Hyperlink;
-            if (hyperlink is object)
+            if (hyperlink != null)
                 Process.Start(new Uri("https://www.snpedia.com/index.php/" + hyperlink.NavigateUri.ToString()).ToString());
         }
 
