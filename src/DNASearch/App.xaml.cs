@@ -3,7 +3,7 @@ using System.Windows;
 namespace DNASearch
 {
     /// <summary>
-    /// Application Class: App
+    /// Interaction logic for App.xaml
     /// </summary>
     public partial class App : Application
     {
