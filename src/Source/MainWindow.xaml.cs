@@ -152,7 +152,9 @@ namespace DNASearch
                 case 2: //Position
                     int position;
                     if (int.TryParse(TxtSearch.Text.Trim(trimChars), out position))
+                    {
                         lines = dnaLines.Where(t => t.Position == position).ToList();
+                    }
                     break;
                 case 3: //Genotype
                     if (cbExactMatch.IsChecked == false)
@@ -167,7 +169,9 @@ namespace DNASearch
                 case 4: //Healthy
                     int healthy;
                     if (int.TryParse(TxtSearch.Text.Trim(trimChars), out healthy))
+                    {
                         lines = dnaLines.Where(t => t.Healthy == healthy).ToList();
+                    }
                     break;
                 case 5: //Information
                     if (cbExactMatch.IsChecked == false)
